@@ -5,6 +5,7 @@ using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.DC;
 using DevExpress.Data.Filtering;
 using DevExpress.Persistent.Base;
+using MainDemo.Module.BusinessObjects.Prueba;
 
 namespace MainDemo.Module.BusinessObjects
 {

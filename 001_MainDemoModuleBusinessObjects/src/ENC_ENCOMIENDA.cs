@@ -9,6 +9,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.Validation;
 using DevExpress.Persistent.BaseImpl.PermissionPolicy;
 using DevExpress.ExpressApp.ConditionalAppearance;
+using MainDemo.Module.BusinessObjects.Prueba;
 
 namespace MainDemo.Module.BusinessObjects
 {

@@ -327,6 +327,11 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
         {
             get { return GetCollection<ENC_ENCOMIENDA>("ENC_ENCOMIENDAs"); }
         }
+        [Association("ENC_ENTREGASReferencesENC_ORDEN")]
+        public XPCollection<ENC_ENTREGAS> ENC_ENTREGASs
+        {
+            get { return GetCollection<ENC_ENTREGAS>("ENC_ENTREGASs"); }
+        }
     }
 
 }

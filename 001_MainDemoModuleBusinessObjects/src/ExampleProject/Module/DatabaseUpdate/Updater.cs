@@ -9,6 +9,8 @@ using DevExpress.Xpo;
 using DevExpress.Persistent.Validation;
 using System.Drawing.Imaging;
 using DevExpress.XtraPrinting.Native;
+using DevExpress.Persistent.BaseImpl;
+using MainDemo.Module.BusinessObjects.Prueba;
 namespace ExampleProject.Module.DatabaseUpdate {
     // For more typical usage scenarios, be sure to check out https://docs.devexpress.com/eXpressAppFramework/DevExpress.ExpressApp.Updating.ModuleUpdater
     public class Updater : ModuleUpdater {
@@ -25,6 +27,13 @@ namespace ExampleProject.Module.DatabaseUpdate {
         /// </summary>
         public override void UpdateDatabaseAfterUpdateSchema() {
             base.UpdateDatabaseAfterUpdateSchema();
+            // The client stop's Voucher action opens this report.
+            if(ObjectSpace.FindObject<ReportDataV2>(CriteriaOperator.Parse("DisplayName = 'Voucher'")) == null) {
+                ReportDataV2 voucher = ObjectSpace.CreateObject<ReportDataV2>();
+                voucher.DisplayName = "Voucher";
+                voucher.DataTypeName = typeof(VEN_RUTA_CLI).FullName;
+                ObjectSpace.CommitChanges();
+            }
         }
         /// <summary>
         /// Runs before the schema update, while columns still have their old shape.
