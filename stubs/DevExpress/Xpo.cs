@@ -123,7 +123,6 @@ namespace DevExpress.Xpo {
 
     public sealed class XPCollection<T> : XPBaseCollection, IEnumerable<T> where T : XPLiteObject {
         internal XPCollection(List<XPLiteObject> items) : base(items) { }
-        public T this[int index] => (T)Items[index];
         public IEnumerator<T> GetEnumerator() => Items.Cast<T>().GetEnumerator();
     }
 

@@ -138,11 +138,20 @@ namespace ExampleProject.Tests {
             objectSpace.CommitChanges();
             VEN_RUTA_VTA line = Sale(objectSpace, first, product, 3, 5);
             VEN_RUTA_VTA other = Sale(objectSpace, first, product, 1, 1);
+            VEN_RUTA_DEL productReturn = objectSpace.CreateObject<VEN_RUTA_DEL>();
+            productReturn.COD_RUTA_CLI_DEL = first;
+            productReturn.COD_PRO = product;
+            VEN_RUTA_CLI_ING payment = objectSpace.CreateObject<VEN_RUTA_CLI_ING>();
+            payment.COD_CLI_ING = first;
+            payment.TIPODOC = VEN_RUTA_CLI_ING.Tipo_Doc.No_entregado;
             objectSpace.CommitChanges();
 
             Assert.Equal((1200d, 3420m, 1188m), (line.PRECIO, line.NETO, other.NETO));
             VEN_RUTA_CLI stored = test.Find<VEN_RUTA_CLI>("ID_VEN_RUTA_CLI", 1);
             Assert.Equal((4608m, 5484), (stored.VENDIDO, stored.TOTALVENDIDO));
+            Assert.Equal("P1", Assert.Single(stored.VEN_RUTA_DELs).COD_PRO.CodigoProducto);
+            VEN_RUTA_CLI_ING storedPayment = Assert.Single(stored.VEN_RUTA_CLI_INGs);
+            Assert.Equal((VEN_RUTA_CLI_ING.Tipo_Doc.No_entregado, DateTime.Today), (storedPayment.TIPODOC, storedPayment.FECHA.Date));
             other.COD_CLI_VTA = second;
             Assert.Equal((3420m, 4070), (first.VENDIDO, first.TOTALVENDIDO));
             product.DescripcionProducto = "Agua mineral";
