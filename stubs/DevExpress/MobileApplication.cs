@@ -122,7 +122,7 @@ namespace DevExpress.ExpressApp.Mobile {
             Type type = PersistentTypes.First(t => t.FullName == report.DataTypeName);
             CriteriaOperator filter = string.IsNullOrEmpty(xtraReport.FilterString) ? null : CriteriaOperator.Parse(xtraReport.FilterString);
             XPObjectSpace objectSpace = (XPObjectSpace)ReportDataProvider.ReportObjectSpaceProvider.CreateObjectSpace(type);
-            output.WriteLine("Report " + report.DisplayName + " (" + type.Name + ")");
+            output.WriteLine("Report " + report.DisplayName + " (" + type.Name + ")" + (filter == null ? "" : " where " + xtraReport.FilterString));
             foreach(XPLiteObject obj in objectSpace.GetObjects(type).Where(o => filter == null || filter.Fit(o))) {
                 output.WriteLine(Describe(obj));
             }

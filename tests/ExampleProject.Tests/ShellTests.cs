@@ -114,7 +114,7 @@ namespace ExampleProject.Tests {
 
             string[] output = test.Run("open VEN_RUTA_CLI 2", "do Voucher", "open ReportDataV2 " + voucher);
 
-            Assert.Equal(new[] { "Report Voucher (VEN_RUTA_CLI)", "2: ", "Report Voucher (VEN_RUTA_CLI)", "1: ", "2: ", "3: " }, output);
+            Assert.Equal(new[] { "Report Voucher (VEN_RUTA_CLI) where [ID_VEN_RUTA_CLI] = 2", "2: ", "Report Voucher (VEN_RUTA_CLI)", "1: ", "2: ", "3: " }, output);
         }
 
         [Fact]
