@@ -38,7 +38,7 @@ namespace DevExpress.Data.Filtering {
 
         static object Normalize(object value) {
             switch(value) {
-                case XPLiteObject obj: return Normalize(XPClassInfo.Get(obj.GetType()).Key.Property.GetValue(obj));
+                case XPLiteObject obj: return Normalize(XPClassInfo.KeyOf(obj));
                 case bool b: return b ? 1m : 0m;
                 case Enum e: return Convert.ToDecimal(e);
                 case string s: return s;

@@ -132,7 +132,7 @@ namespace DevExpress.ExpressApp.Mobile {
             object obj = CurrentView.CurrentObject;
             XPClassInfo info = XPClassInfo.Get(obj.GetType());
             bool isNew = ((XPObjectSpace)view.ObjectSpace).Session.IsNewObject(obj);
-            output.WriteLine(info.Type.Name + " " + (isNew ? "(new)" : Format(info.Key.Property.GetValue(obj))));
+            output.WriteLine(info.Type.Name + " " + (isNew ? "(new)" : Format(obj)));
             foreach(XPMemberInfo member in info.Columns.Concat(info.Collections)) {
                 List<AppearanceAttribute> appearance = Appearance(obj, member.Property);
                 if(!appearance.Any(a => a.Visibility == ViewItemVisibility.Hide)) {
@@ -223,13 +223,13 @@ namespace DevExpress.ExpressApp.Mobile {
                 .Select(m => (m.Name, Value: m.Property.GetValue(obj)))
                 .Where(v => v.Value != null && !Equals(v.Value, "") && !Equals(v.Value, XPClassInfo.FromDb(null, v.Value.GetType())))
                 .Select(v => v.Name + "=" + Format(v.Value));
-            return Format(info.Key.Property.GetValue(obj)) + ": " + string.Join(", ", values);
+            return Format(obj) + ": " + string.Join(", ", values);
         }
 
         static string Format(object value) {
             switch(value) {
                 case null: return "";
-                case XPLiteObject obj: return Format(XPClassInfo.Get(obj.GetType()).Key.Property.GetValue(obj));
+                case XPLiteObject obj: return Format(XPClassInfo.KeyOf(obj));
                 case XPBaseCollection collection: return string.Join(", ", collection.Cast<object>().Select(Format));
                 case DateTime date: return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 case byte[] bytes: return bytes.Length + " bytes";

@@ -95,7 +95,7 @@ namespace DevExpress.Xpo {
 
         protected XPCollection<T> GetCollection<T>(string propertyName) where T : XPLiteObject {
             if(!collections.TryGetValue(propertyName, out XPBaseCollection collection)) {
-                XPMemberInfo reference = XPClassInfo.Get(GetType()).Collections.First(m => m.Name == propertyName).PartnerMember;
+                XPMemberInfo reference = XPClassInfo.Get(GetType()).FindMember(propertyName).PartnerMember;
                 collection = new XPCollection<T>(Session.GetAssociated(this, reference));
                 collections.Add(propertyName, collection);
             }
@@ -239,7 +239,7 @@ namespace DevExpress.Xpo {
 
         internal List<XPLiteObject> GetAssociated(XPLiteObject owner, XPMemberInfo reference) {
             if(!IsNewObject(owner)) {
-                Query(reference.Owner.Type, reference.Name, XPClassInfo.Get(owner.GetType()).Key.Property.GetValue(owner));
+                Query(reference.Owner.Type, reference.Name, XPClassInfo.KeyOf(owner));
             }
             return identityMap.Values.Concat(newObjects).Distinct()
                 .Where(o => reference.Owner.Type.IsInstanceOfType(o) && reference.Property.GetValue(o) == owner).ToList();
@@ -346,7 +346,10 @@ namespace DevExpress.Xpo {
         public List<XPMemberInfo> Columns = new List<XPMemberInfo>();
         public List<XPMemberInfo> Collections = new List<XPMemberInfo>();
 
-        public XPMemberInfo FindMember(string name) => Columns.Concat(Collections).FirstOrDefault(m => m.Name == name);
+        readonly Dictionary<string, XPMemberInfo> members = new Dictionary<string, XPMemberInfo>();
+
+        public XPMemberInfo FindMember(string name) => members.GetValueOrDefault(name);
+        public static object KeyOf(XPLiteObject obj) => Get(obj.GetType()).Key.Property.GetValue(obj);
 
         public static XPClassInfo Get(Type type) {
             lock(infos) {
@@ -366,6 +369,7 @@ namespace DevExpress.Xpo {
                 if(propertyType.IsGenericType && propertyType.GetGenericTypeDefinition() == typeof(XPCollection<>)) {
                     member.Partner = FindPartner(propertyType.GetGenericArguments()[0], member.Association, p => p.PropertyType.IsAssignableFrom(type), property);
                     Collections.Add(member);
+                    members.Add(member.Name, member);
                     continue;
                 }
                 if(property.SetMethod == null || !property.SetMethod.IsPublic
@@ -386,6 +390,7 @@ namespace DevExpress.Xpo {
                     Key = member;
                 }
                 Columns.Add(member);
+                members.Add(member.Name, member);
             }
             if(Key == null) {
                 throw new InvalidOperationException("The class " + type.Name + " has no [Key] property.");
@@ -404,7 +409,7 @@ namespace DevExpress.Xpo {
         public static object ToDb(object value) {
             switch(value) {
                 case null: return DBNull.Value;
-                case XPLiteObject obj: return ToDb(Get(obj.GetType()).Key.Property.GetValue(obj));
+                case XPLiteObject obj: return ToDb(KeyOf(obj));
                 case Enum e: return Convert.ToInt64(e);
                 case Guid guid: return guid.ToString();
                 default: return value;
