@@ -14,7 +14,7 @@ using DevExpress.Xpo;
 using DevExpress.XtraReports.UI;
 
 namespace DevExpress.ExpressApp {
-    public interface IObjectSpace {
+    public interface IObjectSpace : IDisposable {
         T CreateObject<T>();
         T FindObject<T>(CriteriaOperator criteria);
         void CommitChanges();
@@ -158,6 +158,7 @@ namespace DevExpress.ExpressApp.Xpo {
         public T FindObject<T>(CriteriaOperator criteria) => (T)(object)Session.GetObjects(typeof(T), criteria).FirstOrDefault();
         internal List<XPLiteObject> GetObjects(Type type) => Session.GetObjects(type, null);
         public void CommitChanges() => Session.CommitChanges();
+        public void Dispose() => Session.Dispose();
     }
 }
 

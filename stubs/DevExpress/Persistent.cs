@@ -38,7 +38,6 @@ namespace DevExpress.Persistent.Base {
 
 namespace DevExpress.Persistent.Validation {
     public enum DefaultContexts { Save }
-    public enum ValueComparisonType { NotEquals }
 
     // A save rule on a property: Check gives the broken rule's message, or null when it holds.
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
@@ -78,19 +77,6 @@ namespace DevExpress.Persistent.Validation {
             object max = Convert.ChangeType(MaximumValue, value.GetType(), CultureInfo.InvariantCulture);
             bool inRange = Comparer<object>.Default.Compare(value, min) >= 0 && Comparer<object>.Default.Compare(value, max) <= 0;
             return inRange ? null : "must be from " + MinimumValue + " to " + MaximumValue + ".";
-        }
-    }
-
-    public sealed class RuleValueComparisonAttribute : RuleBaseAttribute {
-        public RuleValueComparisonAttribute(string id, DefaultContexts targetContexts, ValueComparisonType valueComparisonType, object rightOperand)
-            : base(id, targetContexts, null) {
-            ValueComparisonType = valueComparisonType;
-            RightOperand = rightOperand;
-        }
-        public ValueComparisonType ValueComparisonType { get; }
-        public object RightOperand { get; }
-        protected override string Check(object value) {
-            return Equals(value, RightOperand) ? "must not be " + RightOperand + "." : null;
         }
     }
 }

@@ -126,7 +126,7 @@ namespace DevExpress.Xpo {
         public IEnumerator<T> GetEnumerator() => Items.Cast<T>().GetEnumerator();
     }
 
-    public class Session {
+    public class Session : IDisposable {
         readonly Dictionary<(Type, object), XPLiteObject> identityMap = new Dictionary<(Type, object), XPLiteObject>();
         readonly HashSet<XPLiteObject> newObjects = new HashSet<XPLiteObject>();
         readonly List<XPLiteObject> modified = new List<XPLiteObject>();
@@ -136,6 +136,12 @@ namespace DevExpress.Xpo {
         internal bool IsObjectLoading { get; private set; }
         internal IList<XPLiteObject> ModifiedObjects => modified;
         public bool IsNewObject(object obj) => newObjects.Contains(obj as XPLiteObject);
+        // Lets go of the loaded, new and changed objects; the connections close after each command.
+        public void Dispose() {
+            identityMap.Clear();
+            newObjects.Clear();
+            modified.Clear();
+        }
 
         internal void RegisterNew(XPLiteObject obj) {
             newObjects.Add(obj);

@@ -101,7 +101,7 @@ namespace ExampleProject.Tests {
         }
 
         [Fact]
-        public void RouteSheetIdsFollowTheMaximumAndLoadLinesCopyTheProduct() {
+        public void RouteSheetsGetTheirOwnIdsAndLoadLinesCopyTheProduct() {
             using TestApplication test = new TestApplication();
             IObjectSpace objectSpace = test.NewObjectSpace();
             Productos product = objectSpace.CreateObject<Productos>();
@@ -116,7 +116,12 @@ namespace ExampleProject.Tests {
             objectSpace.CommitChanges();
 
             Assert.Equal((1, "INGRESO", DateTime.Today), (sheet.ID_VEN_RUTA_ENC, sheet.ESTADO, sheet.FECHA.Date));
-            Assert.Equal(2, test.NewObjectSpace().CreateObject<VEN_RUTA_ENC>().ID_VEN_RUTA_ENC);
+            IObjectSpace firstUser = test.NewObjectSpace(), secondUser = test.NewObjectSpace();
+            VEN_RUTA_ENC firstSheet = firstUser.CreateObject<VEN_RUTA_ENC>(), secondSheet = secondUser.CreateObject<VEN_RUTA_ENC>();
+            Assert.Equal((2, 2), (firstSheet.ID_VEN_RUTA_ENC, secondSheet.ID_VEN_RUTA_ENC));
+            firstUser.CommitChanges();
+            secondUser.CommitChanges();
+            Assert.Equal((2, 3), (firstSheet.ID_VEN_RUTA_ENC, secondSheet.ID_VEN_RUTA_ENC));
             VEN_RUTA_PRO stored = Assert.Single(test.Find<VEN_RUTA_ENC>("ID_VEN_RUTA_ENC", 1).VEN_RUTA_PROs);
             Assert.Equal(("P1", "Agua", 350d), (stored.COD_PRODUCTO, stored.DESCRIPCION, stored.PRECIO));
         }
@@ -153,7 +158,7 @@ namespace ExampleProject.Tests {
             VEN_RUTA_CLI_ING storedPayment = Assert.Single(stored.VEN_RUTA_CLI_INGs);
             Assert.Equal((VEN_RUTA_CLI_ING.Tipo_Doc.No_entregado, DateTime.Today), (storedPayment.TIPODOC, storedPayment.FECHA.Date));
             other.COD_CLI_VTA = second;
-            Assert.Equal((3420m, 4070), (first.VENDIDO, first.TOTALVENDIDO));
+            Assert.Equal((3420m, 4070, 1414), (first.VENDIDO, first.TOTALVENDIDO, second.TOTALVENDIDO));
             product.DescripcionProducto = "Agua mineral";
             objectSpace.CommitChanges();
             Assert.Equal("Agua", test.Find<VEN_RUTA_VTA>("ID_VEN_RUTA_VTA", line.ID_VEN_RUTA_VTA).DESCRIPCION);

@@ -69,11 +69,11 @@ namespace ExampleProject.Tests {
         }
 
         [Fact]
-        public void DeliveryIsRefusedWithResultRecepcion() {
+        public void DeliveryIsSavedWithResultRecepcion() {
             using TestApplication test = new TestApplication();
-            string[] output = test.Run("new ENC_ENTREGAS", "save", "list ENC_ENTREGAS", "set Resultado SIN_MORADORES", "save", "list ENC_ENTREGAS");
+            string[] output = test.Run("new ENC_ENTREGAS", "set RECIBE Ana", "set Resultado RECEPCION", "save", "list ENC_ENTREGAS");
 
-            Assert.Equal(new[] { "Error: Resultado must not be RECEPCION.", "Saved.", "1: Resultado=SIN_MORADORES" }, output);
+            Assert.Equal(new[] { "Saved.", "1: RECIBE=Ana" }, output);
         }
 
         [Fact]
@@ -115,6 +115,10 @@ namespace ExampleProject.Tests {
             string[] output = test.Run("open VEN_RUTA_CLI 2", "do Voucher", "open ReportDataV2 " + voucher);
 
             Assert.Equal(new[] { "Report Voucher (VEN_RUTA_CLI) where [ID_VEN_RUTA_CLI] = 2", "2: ", "Report Voucher (VEN_RUTA_CLI)", "1: ", "2: ", "3: " }, output);
+            // Without a stored Voucher the stop still opens, and the action shows nothing.
+            objectSpace.FindObject<ReportDataV2>(CriteriaOperator.Parse("DisplayName = 'Voucher'")).DisplayName = "Boleta";
+            objectSpace.CommitChanges();
+            Assert.Empty(test.Run("open VEN_RUTA_CLI 2", "do Voucher"));
         }
 
         [Fact]

@@ -41,11 +41,8 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
         }
         TitleOfCourtesy fResultado;
         /// <summary>
-        /// Saving fails validation while Resultado equals RECEPCION. Because RECEPCION is the first
-        /// enum member, a new record starts with that value and cannot be saved until it is
-        /// changed.
+        /// RECEPCION is the first enum member, so a new record starts with that value.
         /// </summary>
-        [RuleValueComparison(null, DefaultContexts.Save, ValueComparisonType.NotEquals, TitleOfCourtesy.RECEPCION)]
         public TitleOfCourtesy Resultado {
             get { return fResultado; }
             set { SetPropertyValue<TitleOfCourtesy>("Resultado", ref fResultado, value); }

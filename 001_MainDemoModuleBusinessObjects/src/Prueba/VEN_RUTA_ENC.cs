@@ -52,9 +52,8 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             ESTADO = "INGRESO";
             try
             {
-                // The next id is the current maximum plus one, read when the object is
-                // constructed, not when it is saved. Two sheets created before either is saved get
-                // the same id.
+                // The id shown before the first save is the current maximum plus one. The key is
+                // generated, so the database gives each sheet its own id when it is saved.
                 int id = Convert.ToInt32(Session.ExecuteScalar(string.Format("SELECT Max(ID_VEN_RUTA_ENC) FROM [VEN_RUTA_ENC]")));
                 // An empty table gives a null MAX, which Convert.ToInt32 turns into 0, so the
                 // first id is 1, not 1000.
@@ -67,7 +66,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
                 ID_VEN_RUTA_ENC = 1000;
             }
         }
-        [Key]
+        [Key(true)]
         public int ID_VEN_RUTA_ENC
         {
             get { return fID_VEN_RUTA_ENC; }

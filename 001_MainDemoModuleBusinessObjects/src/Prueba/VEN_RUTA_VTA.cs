@@ -167,10 +167,10 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
                 // Skipped while XPO loads or saves, so fetching or committing the row never
                 // recomputes totals.
                 if(!IsLoading&&!IsSaving&&past!=fCOD_CLI_VTA&&success){
-                   // The previous client is refreshed so its total drops this line. When there was
-                   // no previous client, the new one is refreshed instead.
-                   past=past??fCOD_CLI_VTA;
-                   past.UpdateVentaTotal(true); //CALCULO MANUAL DEL MONTO TOTAL DE VENTA POR CLIENTE
+                   // The previous client is refreshed so its total drops this line, and the new one
+                   // so that its total takes it.
+                   past?.UpdateVentaTotal(true); //CALCULO MANUAL DEL MONTO TOTAL DE VENTA POR CLIENTE
+                   fCOD_CLI_VTA?.UpdateVentaTotal(true);
                  }
             }
         }

@@ -34,12 +34,16 @@ namespace MainDemo.Module.Mobile.Controllers
             {
                 Type reportDataType = module.ReportDataType;
                 CriteriaOperator criteria = CriteriaOperator.Parse("DisplayName = 'Voucher'");
-                ReportDataV2 reportData = ReportDataProvider.ReportObjectSpaceProvider.CreateObjectSpace(reportDataType).FindObject<ReportDataV2>(criteria);
+                using IObjectSpace reportObjectSpace = ReportDataProvider.ReportObjectSpaceProvider.CreateObjectSpace(reportDataType);
+                ReportDataV2 reportData = reportObjectSpace.FindObject<ReportDataV2>(criteria);
                 // The client script opens the report's detail view for the stored record whose
-                // DisplayName is 'Voucher'. The invariant culture keeps the Oid text the same
-                // whatever the server locale.
-                var windowShowActionJs = string.Format(CultureInfo.InvariantCulture, "DevExpress.ExpressApp.Mobile.navigateToDetailView('{0}$View', '{1}');", Application.FindDetailViewId(reportDataType), reportData.Oid);
-                action.RegisterClientScriptOnExecute(action.Id, windowShowActionJs);
+                // DisplayName is 'Voucher'; without that record no script is registered. The
+                // invariant culture keeps the Oid text the same whatever the server locale.
+                if (reportData != null)
+                {
+                    var windowShowActionJs = string.Format(CultureInfo.InvariantCulture, "DevExpress.ExpressApp.Mobile.navigateToDetailView('{0}$View', '{1}');", Application.FindDetailViewId(reportDataType), reportData.Oid);
+                    action.RegisterClientScriptOnExecute(action.Id, windowShowActionJs);
+                }
                
                 if (ViewCurrentObject != null)
                 {
