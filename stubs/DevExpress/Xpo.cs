@@ -69,6 +69,7 @@ namespace DevExpress.Xpo {
 
         public virtual void AfterConstruction() { }
         protected internal virtual void OnLoaded() { }
+        // The change notification: it marks the object changed in its session.
         protected virtual void OnChanged(string propertyName, object oldValue, object newValue) {
             if(!IsLoading) {
                 Session.RegisterChanged(this);
@@ -87,7 +88,6 @@ namespace DevExpress.Xpo {
                 (newValue as XPLiteObject)?.FindLoadedCollection(member.Partner)?.Add(this);
             }
             if(!IsLoading) {
-                Session.RegisterChanged(this);
                 OnChanged(propertyName, oldValue, newValue);
             }
             return true;
