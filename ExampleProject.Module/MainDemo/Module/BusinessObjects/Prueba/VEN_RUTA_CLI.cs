@@ -86,21 +86,21 @@ namespace MainDemo.Module.BusinessObjects.Prueba
         /// </summary>
         public void UpdateVentaTotal(bool forceChangeEvents)
         {
-            decimal? oldTotalVencido = fVENDIDO;
-            decimal tmpTotalBonificacion = 0;
+            decimal oldVendido = fVENDIDO;
+            decimal total = 0;
             // Writes the backing field directly, so no change event fires during the summing. Only
             // forceChangeEvents raises one, once, at the end.
             fVENDIDO = 0;
-            foreach (VEN_RUTA_VTA project in VEN_RUTA_VTAs)
+            foreach (VEN_RUTA_VTA venta in VEN_RUTA_VTAs)
             {
-                tmpTotalBonificacion += project.NETO;
+                total += venta.NETO;
             }
-            fVENDIDO = tmpTotalBonificacion;
+            fVENDIDO = total;
             if (forceChangeEvents)
             {
                 // Raising "VENDIDO" here runs the OnChanged override, which also updates
                 // TOTALVENDIDO.
-                OnChanged("VENDIDO", oldTotalVencido, fVENDIDO);
+                OnChanged("VENDIDO", oldVendido, fVENDIDO);
             }
         }
 

@@ -47,12 +47,12 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             base.OnChanged(propertyName, oldValue, newValue);
             if (propertyName == "COD_PRO" && COD_PRO != null)
             {
-                string substr = COD_PRO.CodigoProducto;
+                string producto = COD_PRO.CodigoProducto;
                 COD_PRODUCTO = COD_PRO.CodigoProducto;
                 // Looks the product up again by code rather than using COD_PRO directly. If no
                 // product has that code, FindObject returns null and the property access throws.
-                DESCRIPCION = Convert.ToString(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", substr)).DescripcionProducto);
-                PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", substr)).PRE_05);
+                DESCRIPCION = Convert.ToString(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).DescripcionProducto);
+                PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_05);
             }
 
         }
