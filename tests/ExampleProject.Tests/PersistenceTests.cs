@@ -82,7 +82,7 @@ namespace ExampleProject.Tests {
             }
             ENC_ENTREGAS delivery = objectSpace.CreateObject<ENC_ENTREGAS>();
             delivery.COD_ORDEN = order;
-            delivery.Resultado = ENC_ENTREGAS.TitleOfCourtesy.SIN_MORADORES;
+            delivery.Resultado = ENC_ENTREGAS.ResultadoEntrega.SIN_MORADORES;
             objectSpace.CreateObject<ENC_HISTORIA_ORDEN>().HIS_ESTADO = "RETIRAR";
             Assert.Equal(2, order.ENC_ENCOMIENDAs.Count);
             objectSpace.CommitChanges();
@@ -96,7 +96,7 @@ namespace ExampleProject.Tests {
             Assert.Same(storedOrder, Assert.Single(storedRecipient.ENC_ORDENs1));
             Assert.Empty(storedRecipient.ENC_ORDENs);
             Assert.Equal(2, storedOrder.ENC_ENCOMIENDAs.Count);
-            Assert.Equal(ENC_ENTREGAS.TitleOfCourtesy.SIN_MORADORES, Assert.Single(storedOrder.ENC_ENTREGASs).Resultado);
+            Assert.Equal(ENC_ENTREGAS.ResultadoEntrega.SIN_MORADORES, Assert.Single(storedOrder.ENC_ENTREGASs).Resultado);
             Assert.NotNull(test.Find<ENC_HISTORIA_ORDEN>("HIS_ESTADO", "RETIRAR"));
         }
 

@@ -28,7 +28,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
         dbo_CCosto fCOD_CCOSTO;
         string fCOD_OT;
         string fESTADO;
-        Tipo_Dot fTIPODOC;
+        Tipo_Doc fTIPODOC;
         int fNUMDOC;
         public CON_RENDICION_DET (Session session) : base(session) { }
         /// <summary>
@@ -132,7 +132,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             get { return fESTADO; }
             set { SetPropertyValue("ESTADO", ref fESTADO, value); }
         }
-        public Tipo_Dot TIPODOC
+        public Tipo_Doc TIPODOC
         {
             get { return fTIPODOC; }
             set { SetPropertyValue("TIPODOC", ref fTIPODOC, value); }
@@ -145,7 +145,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
         /// <summary>
         /// Stored as its integer value; value 2 is skipped, so renumbering breaks existing rows.
         /// </summary>
-        public enum Tipo_Dot
+        public enum Tipo_Doc
         {
             Factura = 0, Boleta = 1, Vale = 3
         }

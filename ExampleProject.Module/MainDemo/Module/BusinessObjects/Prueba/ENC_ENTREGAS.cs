@@ -25,7 +25,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
             // modified; assigning the backing field directly would skip the update.
             set { SetPropertyValue<int>("ID_ENTREGA", ref fID_ENTREGA, value); }
         }
-        public enum TitleOfCourtesy {
+        public enum ResultadoEntrega {
             RECEPCION,
             RECEPCION_PARCIAL,
             SIN_MORADORES,
@@ -39,13 +39,13 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
             DEVOLUCION_REMITE,
             OTROS
         }
-        TitleOfCourtesy fResultado;
+        ResultadoEntrega fResultado;
         /// <summary>
         /// RECEPCION is the first enum member, so a new record starts with that value.
         /// </summary>
-        public TitleOfCourtesy Resultado {
+        public ResultadoEntrega Resultado {
             get { return fResultado; }
-            set { SetPropertyValue<TitleOfCourtesy>("Resultado", ref fResultado, value); }
+            set { SetPropertyValue<ResultadoEntrega>("Resultado", ref fResultado, value); }
         }
         byte[] fPhoto;
         /// <summary>
