@@ -44,8 +44,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             ESTADO = "RENDIR";
             // CurrentUserId is an Oid, so the lookup yields the logged-in user; with no logged-in
             // user the lookup finds nothing and COS_USUARIO stays null.
-            var a = SecuritySystem.CurrentUserId;
-            COS_USUARIO = Session.FindObject<PermissionPolicyUser>(CriteriaOperator.Parse("Oid = ?", a));
+            COS_USUARIO = Session.FindObject<PermissionPolicyUser>(CriteriaOperator.Parse("Oid = ?", SecuritySystem.CurrentUserId));
         }
         /// <summary>
         /// Key(true) lets XPO generate the identity, so do not assign it by hand.

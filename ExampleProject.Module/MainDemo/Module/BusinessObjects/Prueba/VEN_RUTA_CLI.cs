@@ -69,9 +69,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
         protected override void OnChanged(string propertyName, object oldValue, object newValue)
         {
             base.OnChanged(propertyName, oldValue, newValue);
-            // VENDIDO is a non-nullable decimal, so the null test always passes and only the
-            // property name decides.
-            if (propertyName == "VENDIDO" && VENDIDO != null)
+            if (propertyName == "VENDIDO")
             {
                 // The subtotal is cut to an int before the tax is applied, so cents are dropped
                 // before rounding. For example, 1000.90 becomes 1000, then 1000 * 1.19 = 1190.

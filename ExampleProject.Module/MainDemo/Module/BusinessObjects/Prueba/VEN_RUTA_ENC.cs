@@ -54,7 +54,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             {
                 // The id shown before the first save is the current maximum plus one. The key is
                 // generated, so the database gives each sheet its own id when it is saved.
-                int id = Convert.ToInt32(Session.ExecuteScalar(string.Format("SELECT Max(ID_VEN_RUTA_ENC) FROM [VEN_RUTA_ENC]")));
+                int id = Convert.ToInt32(Session.ExecuteScalar("SELECT Max(ID_VEN_RUTA_ENC) FROM [VEN_RUTA_ENC]"));
                 // An empty table gives a null MAX, which Convert.ToInt32 turns into 0, so the
                 // first id is 1, not 1000.
                 ID_VEN_RUTA_ENC = id + 1;

@@ -29,7 +29,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             base.AfterConstruction();
             try
             {
-                int id = Convert.ToInt32(Session.ExecuteScalar(string.Format("SELECT Max(ID_VEN_RUTA_PRO) FROM [VEN_RUTA_PRO]")));
+                int id = Convert.ToInt32(Session.ExecuteScalar("SELECT Max(ID_VEN_RUTA_PRO) FROM [VEN_RUTA_PRO]"));
                 ID_VEN_RUTA_PRO = id + 1;
             }
             catch (Exception)
@@ -51,8 +51,8 @@ namespace MainDemo.Module.BusinessObjects.Prueba
                 COD_PRODUCTO = COD_PRO.CodigoProducto;
                 // Looks the product up again by code rather than using COD_PRO directly. If no
                 // product has that code, FindObject returns null and the property access throws.
-                DESCRIPCION = Convert.ToString(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).DescripcionProducto);
-                PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_05);
+                DESCRIPCION = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).DescripcionProducto;
+                PRECIO = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_05;
             }
 
         }

@@ -96,20 +96,18 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
             base.OnChanged(propertyName, oldValue, newValue);
             //  modificado el cambio cantidad + modificacion de precio mulplicando y dando como resultado neto
             if(propertyName == "CANTIDAD" || propertyName=="PRECIO" || propertyName == "DESCUENTO") {
-                if(CANTIDAD != null) {
-                    double DES=0;
-                    try{
-                        // DESCUENTO is a percentage capped at 0–5 on save. For PRECIO 1000 and
-                        // DESCUENTO 5, DES is 50 per unit.
-                        DES=PRECIO*(DESCUENTO/100);//CALCULO DEL DESCUENTO DE PRECIO
-                    }catch(Exception){DES=0;}
-                    
-                    // Math.Round defaults to banker's rounding, so a midpoint of 2.5 gives 2 and
-                    // 3.5 gives 4. NETO therefore always holds a whole amount. Example: 3 × (1000
-                    // − 50) = 2850.
-                    NETO= Convert.ToInt64(Math.Round(CANTIDAD * (PRECIO-DES)));
-                     
-                }
+                double DES=0;
+                try{
+                    // DESCUENTO is a percentage capped at 0–5 on save. For PRECIO 1000 and
+                    // DESCUENTO 5, DES is 50 per unit.
+                    DES=PRECIO*(DESCUENTO/100);//CALCULO DEL DESCUENTO DE PRECIO
+                }catch(Exception){DES=0;}
+                
+                // Math.Round defaults to banker's rounding, so a midpoint of 2.5 gives 2 and
+                // 3.5 gives 4. NETO therefore always holds a whole amount. Example: 3 × (1000
+                // − 50) = 2850.
+                NETO= Convert.ToInt64(Math.Round(CANTIDAD * (PRECIO-DES)));
+                 
             }
             // cambio en el codigo de producto mediante autofill que permite los cambios a la descripcion y precio segun sea la seleccion de cod producto
             if(propertyName == "COD_PRO" ) {
@@ -118,7 +116,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
                     COD_PRODUCTO=COD_PRO.CodigoProducto;
                     // Looks the product up again by its code. COD_PRODUCTO and DESCRIPCION are
                     // stored copies and do not follow later edits to the product.
-                    DESCRIPCION = Convert.ToString(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).DescripcionProducto);
+                    DESCRIPCION = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).DescripcionProducto;
                     string PRE="NA";
                     try{
                     // With no client assigned, PRE stays "NA", no case matches and PRECIO keeps
@@ -128,19 +126,19 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
                     // newly chosen price.
                     switch(PRE){
                         case "PRE_01":
-                          PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_01);//SWITCH PARA SELECCIONAR PRECIO SSEGUN EL CLIENTE
+                          PRECIO = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_01;//SWITCH PARA SELECCIONAR PRECIO SSEGUN EL CLIENTE
                           break;
                         case "PRE_02":
-                          PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_02);
+                          PRECIO = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_02;
                           break;
                         case "PRE_03":
-                          PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_03);
+                          PRECIO = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_03;
                          break;
                         case "PRE_04":
-                          PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_04);
+                          PRECIO = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_04;
                           break;
                         case "PRE_05":
-                         PRECIO = Convert.ToDouble(Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_05);
+                         PRECIO = Session.FindObject<Productos>(CriteriaOperator.Parse("CodigoProducto = ?", producto)).PRE_05;
                          break;
                     }
                 }
