@@ -62,9 +62,9 @@ namespace MainDemo.Module.BusinessObjects.Prueba
             }
         }
         /// <summary>
-        /// Size(-1) maps to an unlimited binary column so full-size photos are not truncated.
+        /// An unlimited size maps to an unlimited binary column so full-size photos are not truncated.
         /// </summary>
-        [Size(-1)]
+        [Size(SizeAttribute.Unlimited)]
         [ImageEditor]
         [MemberDesignTimeVisibility(true)]
         public byte[] Photo

@@ -49,9 +49,9 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
         }
         byte[] fPhoto;
         /// <summary>
-        /// Size(-1) maps to an unlimited-length column, so photos of any size are stored.
+        /// An unlimited size maps to an unlimited-length column, so photos of any size are stored.
         /// </summary>
-        [ImageEditor(), Size(-1), DevExpress.Xpo.MemberDesignTimeVisibility(true)]
+        [ImageEditor(), Size(SizeAttribute.Unlimited), DevExpress.Xpo.MemberDesignTimeVisibility(true)]
         public byte[] Photo {
             get { return fPhoto; }
             set { SetPropertyValue<byte[]>("Photo", ref fPhoto, value); }
@@ -76,13 +76,13 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
             set { SetPropertyValue<string>("COD_ENCOMIENDA", ref fCOD_ENCOMIENDA, value); }
         }
         byte[] fFIRMA;
-        [ImageEditor(), Size(-1), DevExpress.Xpo.MemberDesignTimeVisibility(true)]
+        [ImageEditor(), Size(SizeAttribute.Unlimited), DevExpress.Xpo.MemberDesignTimeVisibility(true)]
         public byte[] FIRMA {
             get { return fFIRMA; }
             set { SetPropertyValue<byte[]>("FIRMA", ref fFIRMA, value); }
         }
         string fCOMENTARIO;
-        [Size(-1)]
+        [Size(SizeAttribute.Unlimited)]
         public string COMENTARIO {
             get { return fCOMENTARIO; }
             set { SetPropertyValue<string>("COMENTARIO", ref fCOMENTARIO, value); }

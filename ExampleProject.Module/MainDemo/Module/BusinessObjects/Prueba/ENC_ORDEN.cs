@@ -277,7 +277,7 @@ namespace MainDemo.Module.BusinessObjects.Prueba {
         }
         byte[] fPhoto;
         //Variable que contiene la imagen de la foto del paquete
-        [Size(-1)]
+        [Size(SizeAttribute.Unlimited)]
         [ImageEditor]
         [MemberDesignTimeVisibility(true)]
         public byte[] Photo
